@@ -47,7 +47,8 @@ namespace MzDataAccessTests
             item.Name = "Ana Maria";
             item.Active = false;
             Assert.Equal(1, data.Update(id, item));
-            Assert.Equal(("Ana Maria", false), (data.Get(id).Name, data.Get(id).Active));
+            item = data.Get(id);
+            Assert.Equal(("Ana Maria", false), (item.Name, item.Active));
             Assert.Equal("Bia", data.Get(otherId).Name);
 
             Assert.Equal(1, data.MarkDeleted(id));
