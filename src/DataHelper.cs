@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace MzDataAccess
@@ -31,7 +32,7 @@ namespace MzDataAccess
             }
             else if (value is DateTime)
             {
-                // time format: YYYY-MM-DD HH:MM:SS.0
+                // time format: YYYY-MM-DD HH:MM:SS.mmm
                 DateTime dateTime = Convert.ToDateTime(value);
                 return "'" +
                     dateTime.Year + "-" +
@@ -40,17 +41,17 @@ namespace MzDataAccess
                     dateTime.Hour + ":" +
                     dateTime.Minute + ":" +
                     dateTime.Second + "." +
-                    dateTime.Millisecond + "'";
+                    dateTime.Millisecond.ToString("000") + "'";
             }
             else if (value is String)
             {
-                // Substitui apóstrofes
+                // Escapa apóstrofes
                 String valueString = value.ToString();
-                return "'" + valueString.Replace("'", "\"") + "'";
+                return "'" + valueString.Replace("'", "''") + "'";
             }
             else
             {
-                return value.ToString();
+                return Convert.ToString(value, CultureInfo.InvariantCulture);
             }
         }
 
@@ -75,7 +76,7 @@ namespace MzDataAccess
             }
             else
             {
-                return "'%" + value.ToString() + "%'";
+                return "'%" + Convert.ToString(value, CultureInfo.InvariantCulture) + "%'";
             }
 
         }

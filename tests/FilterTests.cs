@@ -1,3 +1,4 @@
+using System.Globalization;
 using MzDataAccess;
 using Xunit;
 
@@ -14,6 +15,7 @@ namespace MzDataAccessTests
         [Fact]
         public void WhereJoinsItemsWithTheirOperatorsAndValues()
         {
+            CultureInfo.CurrentCulture = new CultureInfo("") { NumberFormat = { NumberDecimalSeparator = "," } };
             DataWhereFilter filter = new DataWhereFilter();
             filter.AddFilterItem(DataWhereFilterItemType.OrFilterItem, "Name", DataWhereFilterOperator.Equal, "O'Neil");
             filter.AddFilterItem(DataWhereFilterItemType.AndFilterItem, "Active", DataWhereFilterOperator.NotEqual, true);
@@ -21,8 +23,9 @@ namespace MzDataAccessTests
             filter.AddFilterItem(DataWhereFilterItemType.AndFilterItem, "Id", DataWhereFilterOperator.GreaterOrEqual, 1);
             filter.AddFilterItem(DataWhereFilterItemType.AndFilterItem, "Id", DataWhereFilterOperator.Less, 9);
             filter.AddFilterItem(DataWhereFilterItemType.OrFilterItem, "Id", DataWhereFilterOperator.LessOrEqual, 5);
+            filter.AddFilterItem(DataWhereFilterItemType.AndFilterItem, "Price", DataWhereFilterOperator.Equal, 1.5m);
 
-            Assert.Equal("Name='O\"Neil' AND Active!='T' OR Color>'MzDataAccessTests.Color:Blue' AND Id>=1 AND Id<9 OR Id<=5",
+            Assert.Equal("Name='O''Neil' AND Active!='T' OR Color>'MzDataAccessTests.Color:Blue' AND Id>=1 AND Id<9 OR Id<=5 AND Price=1.5",
                 filter.GetSqlStatement());
         }
 
