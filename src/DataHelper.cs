@@ -83,7 +83,7 @@ namespace MzDataAccess
 
         #endregion
 
-        #region Zuado
+        #region Conversores de tipos
         /// <summary>
         /// Converte um tipo booleano Não-Nullable de C# para o tipo válido da database
         /// </summary>
@@ -118,7 +118,7 @@ namespace MzDataAccess
         /// <returns>Valor do tipo da database</returns>
         public static string EnumTypeToDatabaseString(object enumValue)
         {
-            // Formato magico que o campo da database no escorre sem isso!
+            // Formato do campo da database:
             // type_do_enum:valor_do_enum
             if (enumValue is Enum)
                 return enumValue.GetType().FullName + ":" + enumValue;
@@ -134,7 +134,7 @@ namespace MzDataAccess
         public static Object DatabaseStringToEnumType(String databaseString)
         {
             // Tipo aceito do banco de dados é [Namespace.TiposEnum:Valor]
-            String[] splitDatabase = databaseString.ToString().Split(':');
+            String[] splitDatabase = databaseString.Split(':');
             if (splitDatabase.Count() != 2)
                 return null;
 
