@@ -57,9 +57,7 @@ namespace MzDataAccess
             {
                 // Tipo de field do banco de dados
                 DatabaseType = property.PropertyType;
-
-                // Obtém o valor do campo (da instância do objeto)
-                FieldValue = property.GetValue(obj, null);
+                FieldValue = value;
             }
         }
     }
