@@ -34,7 +34,7 @@ namespace MzDataAccess
         public Object Value { get; set; }
         #endregion
 
-        #region Constutores, Destructores
+        #region Construtores, Destrutores
 
         /// <summary>
         /// Construtor

@@ -18,7 +18,7 @@ namespace MzDataAccess
         public String FieldName { get; set; }
 
         /// <summary>
-        /// Diração do filtro de order-by
+        /// Direção do filtro de order-by
         /// </summary>
         public DataOrderByFilterDirection Direction { get; set; }
 

@@ -34,7 +34,7 @@ namespace MzDataAccess
 
         #endregion
 
-        #region Constutores, Destructores
+        #region Construtores, Destrutores
 
         /// <summary>
         /// Construtor

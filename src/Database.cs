@@ -3,7 +3,7 @@ using System;
 namespace MzDataAccess
 {
     /// <summary>
-    /// Classe abstrata id representa um banco dados genérico
+    /// Classe abstrata que representa um banco de dados genérico
     /// </summary>
     public abstract class Database
     {

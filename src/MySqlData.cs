@@ -123,7 +123,7 @@ namespace MzDataAccess
         /// <param name="whereFilter">Filtros de WHERE</param>
         /// <param name="likeFilter">Filtros de LIKE</param>
         /// <param name="orderByFilter">Filtros de ORDER BY</param>
-        /// <param name="initialRecord">Primeiro registro (Mínimo: 0 / Padão: 0)</param>
+        /// <param name="initialRecord">Primeiro registro (Mínimo: 0 / Padrão: 0)</param>
         /// <param name="numRecords">Número de registros a serem retornados (Mínimo: 1 / Padrão: maior número inteiro)</param>
         /// <returns>Lista de objetos / null se algum erro ocorreu</returns>
         public override List<T> List(DataWhereFilter whereFilter = null, DataLikeFilter likeFilter = null, DataOrderByFilter orderByFilter = null, int initialRecord = -1, int numRecords = -1)
